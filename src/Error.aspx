@@ -1,0 +1,1 @@
+The payment's result could not be processed.
