@@ -1,1 +1,2 @@
+<%@ Page Language="C#" %>
 The payment's result could not be processed.
