@@ -22,8 +22,7 @@ public class PaymentGateway_ResultAtom : FT.BasePageUI, IRequiresSessionState
         {
             try
             {
-                NameValueCollection frResponse = new NameValueCollection();
-                frResponse = Request.Form;
+                NameValueCollection frResponse = Request.Form;
 
                 FT.LogWriter.WriteLog("ResultAtom.aspx", "Page_Load", Convert.ToString(Request.UrlReferrer), "PG");
                 FT.LogWriter.WriteLog("ResultAtom.aspx", "Page_Load", frResponse.ToString(), "PG");
@@ -52,10 +51,9 @@ public class PaymentGateway_ResultAtom : FT.BasePageUI, IRequiresSessionState
         try
         {
             Microsoft.Practices.EnterpriseLibrary.Data.Database db = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase(FT.GenericBL.GenericConfigManager.PG_CONN_STRING, true);
-            DataTable dtPGSTransactionDetails = new DataTable();
             // The merchant transaction id comes from the posted "mer_txn" field; the other two
             // arguments are passed empty.
-            dtPGSTransactionDetails = db.ExecuteDataSet("stp_GetBankRequestDetails", "", Convert.ToString(frResponse["mer_txn"]), "").Tables[0];
+            DataTable dtPGSTransactionDetails = db.ExecuteDataSet("stp_GetBankRequestDetails", "", Convert.ToString(frResponse["mer_txn"]), "").Tables[0];
             // If no row matches, this throws, and the catch below turns it into an empty id.
             strBankId = Convert.ToString(dtPGSTransactionDetails.Rows[0]["sBankId"]);
         }
