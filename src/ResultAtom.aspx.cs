@@ -53,7 +53,7 @@ public class PaymentGateway_ResultAtom : FT.BasePageUI, IRequiresSessionState
             Microsoft.Practices.EnterpriseLibrary.Data.Database db = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase(FT.GenericBL.GenericConfigManager.PG_CONN_STRING, true);
             // The merchant transaction id comes from the posted "mer_txn" field; the other two
             // arguments are passed empty.
-            DataTable dtPGSTransactionDetails = db.ExecuteDataSet("stp_GetBankRequestDetails", "", Convert.ToString(frResponse["mer_txn"]), "").Tables[0];
+            DataTable dtPGSTransactionDetails = db.ExecuteDataSet("stp_GetBankRequestDetails", "", frResponse["mer_txn"], "").Tables[0];
             // If no row matches, this throws, and the catch below turns it into an empty id.
             strBankId = Convert.ToString(dtPGSTransactionDetails.Rows[0]["sBankId"]);
         }
